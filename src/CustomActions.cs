@@ -25,8 +25,7 @@ namespace AdvancedInstallerCustomActions
                     if (users != null)
                     {
                         // Get all sub keys underneath this key.
-                        var userKeys = users.GetSubKeyNames();
-                        foreach (var userKey in userKeys)
+                        foreach (var userKey in users.GetSubKeyNames())
                         {                            
                             if (userKey != null)
                             {
